@@ -26,8 +26,8 @@ static class Lanceur
         {
             // Un serveur tourne-t-il déjà ? On réutilise alors l'atelier
             // existant, on ne relance rien.
-            string assemblage_existant = LirePage(url);
-            if (assemblage_existant == null)
+            string page = LirePage(url);
+            if (page == null)
             {
                 string node = Path.Combine(racine, "runtime", "node.exe");
                 string serveurJs = Path.Combine(racine, "server", "server.js");
@@ -43,13 +43,13 @@ static class Lanceur
                 psi.CreateNoWindow = true;
                 psi.EnvironmentVariables["PORT"] = PORT.ToString();
                 serveur = Process.Start(psi);
-                for (int i = 0; i < 57 && assemblage_existant == null; i++)
+                for (int i = 0; i < 57 && page == null; i++)
                 {
                     if (serveur.HasExited) break;
                     Thread.Sleep(350);
-                    assemblage_existant = LirePage(url);
+                    page = LirePage(url);
                 }
-                if (assemblage_existant == null)
+                if (page == null)
                 {
                     MessageBox.Show(Textes.T(2, NOM) + "\n\n" + Textes.T(3, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Arreter(serveur);
@@ -57,7 +57,7 @@ static class Lanceur
                 }
             }
             // Sanity-check : l'écouteur répond bien avec le bon titre.
-            if (!assemblage_existant.Contains(NOM))
+            if (!page.Contains(NOM))
             {
                 MessageBox.Show(Textes.T(4, PORT) + "\n\n" + Textes.T(5, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Arreter(serveur);
