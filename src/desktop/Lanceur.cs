@@ -33,7 +33,7 @@ static class Lanceur
                 string serveurJs = Path.Combine(racine, "server", "server.js");
                 if (!File.Exists(node) || !File.Exists(serveurJs))
                 {
-                    MessageBox.Show(Textes.T(0) + "\n\n" + Textes.T(1, NOM) + "\n" + racine, NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Textes.T(Textes.FichiersIntrouvables) + "\n\n" + Textes.T(Textes.ResterDansSonDossier, NOM) + "\n" + racine, NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 var psi = new ProcessStartInfo(node, "\"" + serveurJs + "\"");
@@ -51,7 +51,7 @@ static class Lanceur
                 }
                 if (page == null)
                 {
-                    MessageBox.Show(Textes.T(2, NOM) + "\n\n" + Textes.T(3, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Textes.T(Textes.ServeurPasDemarre, NOM) + "\n\n" + Textes.T(Textes.EssayezLeBat, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Arreter(serveur);
                     return;
                 }
@@ -59,7 +59,7 @@ static class Lanceur
             // Sanity-check : l'écouteur répond bien avec le bon titre.
             if (!page.Contains(NOM))
             {
-                MessageBox.Show(Textes.T(4, PORT) + "\n\n" + Textes.T(5, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Textes.T(Textes.PortOccupe, PORT) + "\n\n" + Textes.T(Textes.FermezLAutre, NOM), NOM, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Arreter(serveur);
                 return;
             }
@@ -84,13 +84,13 @@ static class Lanceur
                 // fermeture du message. Dernier recours.
                 var psi = new ProcessStartInfo(url) { UseShellExecute = true };
                 Process.Start(psi);
-                MessageBox.Show(Textes.T(6, NOM) + "\n\n" + Textes.T(7), NOM, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(Textes.T(Textes.OuvertDansNavigateur, NOM) + "\n\n" + Textes.T(Textes.ServeurResteActif), NOM, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Arreter(serveur);
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(Textes.T(8, ex.Message), NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(Textes.T(Textes.ErreurLancement, ex.Message), NOM, MessageBoxButtons.OK, MessageBoxIcon.Error);
             Arreter(serveur);
         }
     }
